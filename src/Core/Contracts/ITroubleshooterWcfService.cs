@@ -1,0 +1,9 @@
+using System.ServiceModel;
+
+namespace Brarovo.Troubleshooter.Core.Contracts {
+	[ServiceContract]
+	public interface ITroubleshooterWcfService {
+		[OperationContract]
+		ComputerInfo GetComputerInfo();
+	}
+}
