@@ -8,7 +8,7 @@ using Xunit;
 namespace Brarovo.Troubleshooter.Tests {
 	public class MulticastServerTests {
 		[Fact]
-		public void EachSubscriptionGetsTheNextDatagramSentToTheGroup() {
+		public async Task EachSubscriptionGetsTheNextDatagramSentToTheGroup() {
 			var server = new MulticastServer("224.7.8.9", 18511);
 			server.Start();
 			using (var sender = new UdpClient()) {
@@ -16,11 +16,12 @@ namespace Brarovo.Troubleshooter.Tests {
 				sender.Send(new byte[] { 4, 5 }, 2, new IPEndPoint(IPAddress.Parse("224.7.8.9"), 18511));
 			}
 
-			var received = Task.Run(() => server.GetSocketData(5000).Repeat().Take(2).ToList().Wait());
+			var receiving = Task.Run(() => server.GetSocketData(5000).Repeat().Take(2).ToList().Wait());
 
-			Assert.True(received.Wait(10000));
-			Assert.Equal(new byte[] { 1, 2, 3 }, received.Result[0]);
-			Assert.Equal(new byte[] { 4, 5 }, received.Result[1]);
+			Assert.Same(receiving, await Task.WhenAny(receiving, Task.Delay(10000)));
+			var received = await receiving;
+			Assert.Equal(new byte[] { 1, 2, 3 }, received[0]);
+			Assert.Equal(new byte[] { 4, 5 }, received[1]);
 		}
 
 		[Fact]
