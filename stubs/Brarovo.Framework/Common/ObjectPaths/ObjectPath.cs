@@ -42,15 +42,16 @@ namespace Brarovo.Framework.Common.ObjectPaths {
 			}
 
 			public override void StartTrackingChanges(DependencyObject root) {
+				var collection = getter(root);
 				trackedItems[root] = new HashSet<DependencyObject>();
-				TrackItems(root, getter(root));
+				TrackItems(root, collection);
 				NotifyCollectionChangedEventHandler handler = (sender, e) => {
-					TrackItems(root, getter(root));
+					TrackItems(root, collection);
 					OnPathDataChanged(root);
 				};
 				collectionHandlers[root] = handler;
-				if (getter(root) is INotifyCollectionChanged collection) {
-					collection.CollectionChanged += handler;
+				if (collection is INotifyCollectionChanged notifyingCollection) {
+					notifyingCollection.CollectionChanged += handler;
 				}
 			}
 
