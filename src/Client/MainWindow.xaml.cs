@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Configuration;
 using System.Linq;
@@ -24,7 +25,7 @@ namespace Brarovo.Troubleshooter.Client {
 
 		private readonly ILog log = LogManager.GetLogger(typeof(MainWindow));
 		private readonly ServicesPoolInfo servicesPoolInfo = new ServicesPoolInfo();
-		private readonly HashSet<string> lockedByFirewallAddresses = new HashSet<string>();
+		private readonly ConcurrentDictionary<string, bool> lockedByFirewallAddresses = new ConcurrentDictionary<string, bool>();
 		private MainWindowModel mainWindowModel;
 
 		public MainWindow() {
@@ -89,7 +90,7 @@ namespace Brarovo.Troubleshooter.Client {
 		}
 
 		private void PoolService(Pair<string, string> computer) {
-			if (!lockedByFirewallAddresses.Contains(computer.First)) {
+			if (!lockedByFirewallAddresses.ContainsKey(computer.First)) {
 				log.InfoFormat("Calling GetComputerInfo of {0} with ip {1}", computer.Second, computer.First);
 			}
 			try {
@@ -97,13 +98,13 @@ namespace Brarovo.Troubleshooter.Client {
 				servicesPoolInfo.PoolingSucceeded(computer.Second);
 				Dispatcher.Invoke(() => mainWindowModel.AddComputer(ModelFactory.GetComputerModel(computerInfo, computer)));
 				log.InfoFormat("{0} replied", computer.Second);
-				lockedByFirewallAddresses.Remove(computer.First);
+				lockedByFirewallAddresses.TryRemove(computer.First, out _);
 			} catch (Exception e) {
 				servicesPoolInfo.PoolingFailed(computer.Second);
 				string errorString = computer.Second + " (IP: " + computer.First + ") is not replied";
 				switch (e) {
 					case ServiceModel.EndpointNotFoundException _: {
-						if (lockedByFirewallAddresses.Add(computer.First)) { 
+						if (lockedByFirewallAddresses.TryAdd(computer.First, true)) { 
 							log.Error(errorString + ", please check the firewall rules for incoming connections on this machine. " + e.Message);
 						}
 
