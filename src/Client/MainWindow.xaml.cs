@@ -59,9 +59,9 @@ namespace Brarovo.Troubleshooter.Client {
 				.Where(IsWellFormedAnnounce)
 				.Select(
 					buf => {
-						var addressLenght = new byte[4];
-						Array.Copy(buf, addressLenght, 4);
-						var address = new IPAddress(addressLenght);
+						var addressBytes = new byte[4];
+						Array.Copy(buf, addressBytes, 4);
+						var address = new IPAddress(addressBytes);
 						var nameLength = BitConverter.ToInt32(buf, 4);
 						var name = Encoding.UTF8.GetString(buf, 8, nameLength);
 						return Tuples.Pair(address.ToString(), name);
